@@ -41,7 +41,9 @@ namespace UnityEngine
         // The keys go down on the first frame and come up after the last.
         public static void Run(int frames, params KeyCode[] keys)
         {
+            held.Clear();
             held.UnionWith(keys);
+            down.Clear();
             down.UnionWith(keys);
             for (int frame = 0; frame < frames; frame++)
             {
