@@ -1,5 +1,6 @@
 // The example: plays the Unity engine's part. It loads MenuScene, then reads a line at a time: the KeyCode names of the
-// keys held and a frame count (1 if none), runs those frames and prints what is on screen. It ends with its input.
+// keys held and a frame count (1 if none), runs those frames and prints what is on screen; or "click Continue" or
+// "click Quit", the pause menu's buttons. It ends with its input.
 using System;
 using UnityEngine;
 
@@ -10,6 +11,11 @@ string line;
 while ((line = Console.ReadLine()) != null)
 {
     string[] words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
+    if (words.Length == 2 && words[0] == "click")
+    {
+        Console.WriteLine(PauseMenu.Press(words[1]) ? Screen.Text() : "no such button on screen: " + words[1]);
+        continue;
+    }
     KeyCode[] keys = new KeyCode[words.Length];
     int frames = 1, count = 0;
     bool understood = true;

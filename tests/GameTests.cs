@@ -297,6 +297,32 @@ public class GameTests
     }
 
     [Fact]
+    public void EscapePausesAndThePauseMenuContinuesOrQuits()
+    {
+        Start("GameScene", difficulty: 2);
+        Engine.Run(1, KeyCode.Escape);
+        Engine.Run(10, KeyCode.RightArrow);
+        Assert.Equal(5f, Player.position.x);
+        Assert.NotNull(GameObject.Find("PoseBG"));
+
+        Assert.True(PauseMenu.Press("Continue"));
+        Assert.Null(GameObject.Find("PoseBG"));
+        Engine.Run(10, KeyCode.RightArrow);
+        Assert.Equal(6f, Player.position.x, 3);
+
+        Engine.Run(1, KeyCode.Escape);
+        Judge.Abnormalities = Judge.Back = Judge.Change = Judge.train_move = true;
+        Judge.Chase = false;
+        Judge.Search = 3;
+        Assert.True(PauseMenu.Press("Quit"));
+        Assert.False(Judge.Abnormalities || Judge.Back || Judge.Change || Judge.train_move);
+        Assert.True(Judge.Chase);
+        Assert.Equal(0, Judge.Search);
+        Assert.Equal(0, Judge.Difficulty);
+        Assert.Equal("MenuScene", Engine.SceneName);
+    }
+
+    [Fact]
     public void FLogsTheRound()
     {
         Start("GameScene");

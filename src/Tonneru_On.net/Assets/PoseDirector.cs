@@ -11,7 +11,7 @@ public class PoseDirector : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        player = GameObject.Find("Toko_Attack1_1_mirror");
+        player = GameObject.Find("Toko_Attack1_1");
         gameDirector = GameObject.Find("GameDirector_0");
         poseBG = GameObject.Find("PoseBG");
         poseBG.SetActive(false);
