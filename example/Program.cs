@@ -2,6 +2,7 @@
 // keys held and a frame count (1 if none), runs those frames and prints what is on screen; or "click Continue" or
 // "click Quit", the pause menu's buttons. It ends with its input.
 using System;
+using System.Collections.Generic;
 using UnityEngine;
 
 Scenes.Register();
@@ -16,28 +17,32 @@ while ((line = Console.ReadLine()) != null)
         Console.WriteLine(PauseMenu.Press(words[1]) ? Screen.Text() : "no such button on screen: " + words[1]);
         continue;
     }
-    KeyCode[] keys = new KeyCode[words.Length];
-    int frames = 1, count = 0;
+    List<KeyCode> keys = new List<KeyCode>();
+    int frames = 1;
     bool understood = true;
     foreach (string word in words)
     {
-        if (int.TryParse(word, out int number) && number > 0)
+        if (int.TryParse(word, out int number))
         {
             frames = number;
+            understood &= number > 0;
         }
-        else if (!int.TryParse(word, out _) && Enum.TryParse(word, out KeyCode key))
+        else if (Enum.TryParse(word, out KeyCode key))
         {
-            keys[count++] = key;
+            keys.Add(key);
         }
         else
         {
-            Console.WriteLine("not a key or a frame count: " + word);
             understood = false;
         }
     }
     if (understood)
     {
-        Engine.Run(frames, keys[..count]);
+        Engine.Run(frames, keys.ToArray());
         Console.WriteLine(Screen.Text());
+    }
+    else
+    {
+        Console.WriteLine("not key names and a frame count: " + line);
     }
 }
