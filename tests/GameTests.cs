@@ -242,6 +242,7 @@ public class GameTests
         Assert.NotEqual(0f, GameObject.Find("Poster1_0").transform.rotation.z);
 
         Draw(2, 1);
+        Assert.Equal(Quaternion.identity, GameObject.Find("Poster1_0").transform.rotation);
         Engine.Run(1, KeyCode.RightArrow);
         Assert.InRange(GameObject.Find("Toko_Attack1_1_mirror").transform.position.x - Player.position.x, 2f, 2.5f);
     }

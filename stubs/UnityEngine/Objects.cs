@@ -71,18 +71,19 @@ namespace UnityEngine
     {
         public Vector3 position;
         public Vector3 localScale = new Vector3(1, 1, 1);
-        public Quaternion rotation = new Quaternion(0, 0, 0, 1);
+        public Quaternion rotation = Quaternion.identity;
 
         public void Translate(float x, float y, float z)
         {
             position = new Vector3(position.x + x, position.y + y, position.z + z);
         }
 
-        // Turns about z only, the one axis of a 2D game; a zero quaternion counts as no turn.
+        // Turns about z only, the one axis of a 2D game: rotation times the turn, so a zero quaternion stays zero.
         public void Rotate(float xAngle, float yAngle, float zAngle)
         {
-            float half = MathF.Atan2(rotation.z, rotation.w) + zAngle * MathF.PI / 360f;
-            rotation = new Quaternion(0, 0, MathF.Sin(half), MathF.Cos(half));
+            float s = MathF.Sin(zAngle * MathF.PI / 360f), c = MathF.Cos(zAngle * MathF.PI / 360f);
+            rotation = new Quaternion(rotation.x * c + rotation.y * s, rotation.y * c - rotation.x * s,
+                rotation.w * s + rotation.z * c, rotation.w * c - rotation.z * s);
         }
     }
 

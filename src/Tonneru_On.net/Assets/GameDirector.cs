@@ -424,10 +424,10 @@ public class GameDirector : MonoBehaviour
                     train1.GetComponent<SpriteRenderer>().sprite = train[0];
                     break;
                 case 2:
-                    poster1.GetComponent<Transform>().rotation = new Quaternion(0,0,0,0);
-                    poster2.GetComponent<Transform>().rotation = new Quaternion(0,0,0,0);
-                    poster3.GetComponent<Transform>().rotation = new Quaternion(0,0,0,0);
-                    poster4.GetComponent<Transform>().rotation = new Quaternion(0,0,0,0);
+                    poster1.GetComponent<Transform>().rotation = Quaternion.identity;
+                    poster2.GetComponent<Transform>().rotation = Quaternion.identity;
+                    poster3.GetComponent<Transform>().rotation = Quaternion.identity;
+                    poster4.GetComponent<Transform>().rotation = Quaternion.identity;
                     break;
                 case 3:
                     Judge.Chase = true;
