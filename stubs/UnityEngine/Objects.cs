@@ -81,7 +81,8 @@ namespace UnityEngine
         // Turns about z only, the one axis of a 2D game: rotation times the turn, so a zero quaternion stays zero.
         public void Rotate(float xAngle, float yAngle, float zAngle)
         {
-            float s = MathF.Sin(zAngle * MathF.PI / 360f), c = MathF.Cos(zAngle * MathF.PI / 360f);
+            float half = zAngle * MathF.PI / 360f;
+            float s = MathF.Sin(half), c = MathF.Cos(half);
             rotation = new Quaternion(rotation.x * c + rotation.y * s, rotation.y * c - rotation.x * s,
                 rotation.w * s + rotation.z * c, rotation.w * c - rotation.z * s);
         }
