@@ -9,12 +9,12 @@ public class WalkAnimation : MonoBehaviour {
     private int num;
     private float size_;
     private Vector3 mirrorPos;
-    private GameObject GameDirector;
+    private GameObject gameDirector;
     private GameObject train1;
 
     // Start is called before the first frame update
     void Start() {
-        this.GameDirector = GameObject.Find("GameDirector_0");
+        this.gameDirector = GameObject.Find("GameDirector_0");
         train1 = GameObject.Find("train1_0");
         size_ = this.gameObject.transform.localScale.x;
     }
@@ -121,13 +121,13 @@ public class WalkAnimation : MonoBehaviour {
             {
             Judge.Search = 1;
             Judge.Back = true;
-            this.GameDirector.GetComponent<GameDirector>().JudgeExit();
+            this.gameDirector.GetComponent<GameDirector>().JudgeExit();
         }
         if (Judge.Search >= 2 && this.gameObject.transform.position.x > 105f) // 範囲外判定
             {
             Judge.Search = 1;
             Judge.Back = false;
-            this.GameDirector.GetComponent<GameDirector>().JudgeExit();
+            this.gameDirector.GetComponent<GameDirector>().JudgeExit();
         }
 
     }
