@@ -225,6 +225,8 @@ public class GameTests
     {
         Start("GameScene", difficulty: 1);
         Draw(3, 3);
+        // Rounds drawn without walking leave the train where level 2 case 6 moved it; the corridor's wrap puts it back.
+        GameObject.Find("train1_0").transform.position = new Vector3(75, 0, 0);
         Walk(KeyCode.RightArrow, x => Judge.Search == 3);
         Engine.Run(1);
         float trainX = GameObject.Find("train1_0").transform.position.x;
