@@ -37,11 +37,13 @@ public class GameTests
         while (!until(Player.position.x));
     }
 
-    // Starts new rounds until the given level and case are drawn.
+    // Starts new rounds until the given level and case are drawn. Each puts the train back, as the corridor's wrap
+    // does when it starts a round; else level 2 case 6 rounds would push it past -60, where it stops.
     static void Draw(int level, int abnormality)
     {
         for (int round = 0; round < 1000; round++)
         {
+            GameObject.Find("train1_0").transform.position = new Vector3(75, 0, 0);
             Judge.Change = true;
             Engine.Run(1);
             if (Judge.Abnormalities && Director.abnormality_level == level && Director.abnormality == abnormality)
@@ -225,8 +227,6 @@ public class GameTests
     {
         Start("GameScene", difficulty: 1);
         Draw(3, 3);
-        // Rounds drawn without walking leave the train where level 2 case 6 moved it; the corridor's wrap puts it back.
-        GameObject.Find("train1_0").transform.position = new Vector3(75, 0, 0);
         Walk(KeyCode.RightArrow, x => Judge.Search == 3);
         Engine.Run(1);
         float trainX = GameObject.Find("train1_0").transform.position.x;
